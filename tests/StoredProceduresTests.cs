@@ -12,8 +12,9 @@ public class StoredProceduresTests
     public StoredProceduresTests()
     {
         MySqlCommand cmd = SqlContext.GetCommand();
-        cmd.CommandText = "DELETE FROM Person.Contact; " +
-            "INSERT INTO Person.Contact VALUES ('Ann', 'O''Hara', NULL), ('Bo', 'Ohm', 'bo@x'), ('Cy', NULL, 'cy@x')";
+        cmd.CommandText = "TRUNCATE Person.Contact; INSERT INTO Person.Contact VALUES (?, ?, NULL), (NULL, NULL, NULL)";
+        cmd.Parameters.AddWithValue(null, "Ann");
+        cmd.Parameters.AddWithValue(null, "O'Hara");
         cmd.ExecuteNonQuery();
         Console.SetOut(output);
     }
@@ -29,12 +30,12 @@ public class StoredProceduresTests
     public void GetContactCountSendsCount()
     {
         StoredProcedures.GetContactCount();
-        Assert.Equal("3\n", output.ToString());
+        Assert.Equal("2\n", output.ToString());
     }
 
     [Theory]
     [InlineData(" o'h ", "O'Hara\tAnn\t\n")]
-    [InlineData(null, "O'Hara\tAnn\t\nOhm\tBo\tbo@x\n\tCy\tcy@x\n")]
+    [InlineData(null, "O'Hara\tAnn\t\n\t\t\n")]
     public void GetFilteredContactsSendsMatchingRows(string filter, string rows)
     {
         StoredProcedures.GetFilteredContacts(filter);
